@@ -103,9 +103,9 @@ public class CameraRotationController : MonoBehaviour
 	Transform rotationTemp;
 	void Update()
 	{
-		// Aim input is ignored while idle or reloading; the sway and field of view still update
-		// below.
-		if(GameManager._manager._state != GunStateProp.idle  &&  GameManager._manager._state != GunStateProp.reloading)
+		// Aim input is read while idle or reloading and ignored while a shot is in flight; the sway
+		// and field of view still update below.
+		if(GameManager._manager._state == GunStateProp.idle  ||  GameManager._manager._state == GunStateProp.reloading)
 		{
 				// A zero slider value is skipped to avoid dividing by zero.
 				if(GameManager._manager.zoomMode && StaticVariables._sliderValue != 0)
@@ -174,9 +174,9 @@ public class CameraRotationController : MonoBehaviour
 		FinalRotWithLerp.x = Mathf.Lerp(FinalRotWithLerp.x,rotationX ,Time.deltaTime *2);
 		FinalRotWithLerp.y = Mathf.Lerp(FinalRotWithLerp.y,rotationY ,Time.deltaTime *2);
 		FinalRotWithLerp.z = 0;
-		if( GameManager._manager._state != GunStateProp.idle  &&  GameManager._manager._state != GunStateProp.reloading &&  !GameManager._manager.levelWin &&  !GameManager._manager.levelFail)
+		if( (GameManager._manager._state == GunStateProp.idle  ||  GameManager._manager._state == GunStateProp.reloading) &&  !GameManager._manager.levelWin &&  !GameManager._manager.levelFail)
 		{
-			// The camera is frozen once the level is won or lost.
+			// The camera holds still while a shot is in flight and once the level is won or lost.
 			transform.localEulerAngles = new Vector3((-FinalRotWithLerp.y + extraXVal),FinalRotWithLerp.x + extraYVal,0);	
 		}
 		SetFieldOfView();

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Soomla.Store;
 
 /// <summary>
 /// Static dispatcher for button names. Names must match exactly, including case and spaces, as in
@@ -30,6 +29,13 @@ public class ClickEventManager : MonoBehaviour {
 	
 	void  Update (){
 		if(Input.GetKeyDown("escape")){
+		}
+		// A tap released on a GUI element goes to CheckGUIClick with that element's name, found as
+		// Unity 4 finds it, through the main camera's GUILayer.
+		if(Input.GetMouseButtonUp(0)){
+			GUIElement _element = Camera.main.GetComponent<GUILayer>().HitTest(Input.mousePosition);
+			if(_element != null)
+				CheckGUIClick(_element.name,_element.gameObject);
 		}
 	}
 	

@@ -33,4 +33,8 @@ public class FadeMeOut : MonoBehaviour {
             }
 		}
 	}
+
+	void StartFadeOut(){
+		startFadeout = true;
+	}
 }

@@ -20,6 +20,10 @@ using UnityEngine;
          if (!PlayerPrefs.HasKey(GameEnums.missionsUnlocked)) { 
              PlayerPrefs.SetInt(GameEnums.missionsUnlocked, 1); 
          } 
+         if (!PlayerPrefs.HasKey("UnlockedGuns")) { 
+             // Gun 0 unlocked and the other four locked, in the format GunSelection.BUYGUN writes.
+             PlayerPrefs.SetString("UnlockedGuns", "1_0_0_0_0_"); 
+         } 
          if (!PlayerPrefs.HasKey(GameEnums.ShownGameHelp)) { 
              PlayerPrefs.SetInt(GameEnums.ShownGameHelp, 0); 
              GameEnums.CanShowGameHelp = "false"; 
