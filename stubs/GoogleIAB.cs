@@ -38,7 +38,9 @@ namespace MarketPlace {
 		public static event Action<GooglePurchase> purchaseSucceededEvent;
 		public static event Action<string, int> purchaseFailedEvent;
 		public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
+#pragma warning disable CS0414 // never raised here
 		public static event Action<string> queryInventoryFailedEvent;
+#pragma warning restore CS0414
 
 		internal static void Bought(GooglePurchase p) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(p); }
 		internal static void Failed(string error, int code) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, code); }

@@ -224,6 +224,7 @@ namespace UnityEngine
 			invokes.RemoveAll(p => p.owner.destroyed);
 			coroutines.RemoveAll(c => c.owner.destroyed);
 			Application.loadedLevelName = name;
+			Write("[scene] " + name);
 			Build(scenes[name]);
 		}
 
