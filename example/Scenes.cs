@@ -366,7 +366,8 @@ public static class Scenes
 	}
 
 	/// <summary>Level n: its targets ahead, a guard beside the first, a patrol walking to the alarm post
-	/// (the fail trigger); level 10 adds a lorry that drives off with a driver.</summary>
+	/// (the fail trigger), a driver walking to a lorry that drives off with him (on level 10 it drives
+	/// from the start and meets him).</summary>
 	static GameObject Level(int n)
 	{
 		GameObject level = Obj("Level " + n, null);
@@ -384,12 +385,12 @@ public static class Scenes
 		patrol.walkspeed = 1;
 		patrol._endPoint = Obj("PatrolEnd", level.transform, 30, 0, 70).transform;
 		Box("AlarmPost", level.transform, new Vector3(18, 2, 70), new Vector3(3, 3, 3)).AddComponent<LevelFailTrigger>();
-		if (n == 10)
-		{
-			GameObject lorry = Box("Lorry", level.transform, new Vector3(-30, 1.6f, 10), new Vector3(3, 3, 6));
-			Box("LorryTrigger", lorry.transform, new Vector3(0, 0, 4), new Vector3(3, 3, 2)).AddComponent<LowrryTrigger>()._lowrry = lorry;
-			Enemy("Driver", level, new Vector3(-30, 0.5f, 40));
-		}
+		GameObject lorry = Box("Lorry", level.transform, new Vector3(-20, 1.6f, 10), new Vector3(3, 3, 6));
+		Box("LorryTrigger", lorry.transform, new Vector3(0, 0, 4), new Vector3(3, 3, 2)).AddComponent<LowrryTrigger>()._lowrry = lorry;
+		EnemyScript driver = Enemy("Driver", level, new Vector3(-20, 0.5f, 40));
+		driver.walk = true;
+		driver.walkspeed = 2;
+		driver._endPoint = lorry.transform;
 		return level;
 	}
 	static EnemyScript Enemy(string name, GameObject level, Vector3 at)

@@ -22,7 +22,7 @@ namespace MarketPlace {
 		}
 
 		public static void purchaseProduct(string sku) {
-			Debug.Log("[billing] purchaseProduct " + sku);
+			Debug.Log("[billing] purchaseProduct " + sku + (succeedPurchasesForTest ? ": paid (a test's own call)" : ": unpaid, the purchase fails"));
 			if (succeedPurchasesForTest) GoogleIABManager.Bought(new GooglePurchase { productId = sku });
 			else GoogleIABManager.Failed("unpaid: no payment can be made here", -1);
 		}

@@ -15,7 +15,7 @@ namespace Prime31 {
 				FieldInfo f = o == null ? null : o.GetType().GetField("productId");
 				items.Add(o == null ? "null" : f != null ? "" + f.GetValue(o) : o.ToString());
 			}
-			Debug.Log(obj.GetType().Name + " [" + string.Join(", ", items) + "]");
+			Debug.Log("[" + string.Join(", ", items) + "]");
 		}
 	}
 }
