@@ -3,8 +3,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace MarketPlace {
-	public class IntegerInApps : MonoBehaviour {
+namespace MarketPlace
+{
+	public class IntegerInApps : MonoBehaviour
+	{
 		public static IntegerInApps Instance;
 		public List<string> allSkus = new List<string>();
 

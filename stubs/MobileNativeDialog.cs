@@ -5,7 +5,8 @@ using UnityEngine;
 
 public enum MNDialogResult { YES, NO }
 
-public class MobileNativeDialog {
+public class MobileNativeDialog
+{
 #pragma warning disable CS0067
 	public event Action<MNDialogResult> OnComplete;
 #pragma warning restore CS0067

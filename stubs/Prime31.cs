@@ -5,13 +5,17 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
-namespace Prime31 {
-	public static class Utils {
-		public static void logObject(object obj) {
+namespace Prime31
+{
+	public static class Utils
+	{
+		public static void logObject(object obj)
+		{
 			IEnumerable list = obj as IEnumerable;
 			if (list == null || obj is string) { Debug.Log(obj ?? "null"); return; }
 			List<string> items = new List<string>();
-			foreach (object o in list) {
+			foreach (object o in list)
+			{
 				FieldInfo f = o == null ? null : o.GetType().GetField("productId");
 				items.Add(o == null ? "null" : f != null ? "" + f.GetValue(o) : o.ToString());
 			}

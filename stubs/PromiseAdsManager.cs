@@ -3,7 +3,8 @@ using UnityEngine;
 
 public enum GameState { MENU, GAME_PLAY, LEVEL_COMPLETE }
 
-public class PromiseAdsManager {
+public class PromiseAdsManager
+{
 	static PromiseAdsManager instance;
 	public static PromiseAdsManager Instance { get { return instance ?? (instance = new PromiseAdsManager()); } }
 

@@ -5,7 +5,8 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-public class iTween : MonoBehaviour {
+public class iTween : MonoBehaviour
+{
 	public enum EaseType { linear }
 	const int MOVE = 0, SCALE = 1, FADE = 2;
 	int kind;
@@ -16,7 +17,8 @@ public class iTween : MonoBehaviour {
 	Renderer[] rends;
 	float[] a0, a1;
 
-	public static Hashtable Hash(params object[] args) {
+	public static Hashtable Hash(params object[] args)
+	{
 		Hashtable h = new Hashtable();
 		for (int i = 0; i + 1 < args.Length; i += 2) h[args[i]] = args[i + 1];
 		return h;
@@ -27,27 +29,31 @@ public class iTween : MonoBehaviour {
 	public static void FadeFrom(GameObject target, Hashtable args) { Fade(target, args, true); }
 	public static void FadeTo(GameObject target, Hashtable args) { Fade(target, args, false); }
 
-	public static void ScaleFrom(GameObject target, Hashtable args) {
+	public static void ScaleFrom(GameObject target, Hashtable args)
+	{
 		iTween tw = Begin(target, args, SCALE);
 		Vector3 cur = target.transform.localScale;
 		tw.Set(cur, Given(cur, args), true);
 	}
 
-	static void Move(GameObject target, Hashtable args, bool from) {
+	static void Move(GameObject target, Hashtable args, bool from)
+	{
 		iTween tw = Begin(target, args, MOVE);
 		tw.local = args.ContainsKey("local") && Convert.ToBoolean(args["local"]);
 		Vector3 cur = tw.local ? target.transform.localPosition : target.transform.position;
 		tw.Set(cur, Given(cur, args), from);
 	}
 
-	static void Fade(GameObject target, Hashtable args, bool from) {
+	static void Fade(GameObject target, Hashtable args, bool from)
+	{
 		iTween tw = Begin(target, args, FADE);
 		tw.texs = target.GetComponentsInChildren<GUITexture>();
 		tw.rends = target.GetComponentsInChildren<Renderer>();
 		int n = tw.texs.Length + tw.rends.Length;
 		tw.a0 = new float[n];
 		tw.a1 = new float[n];
-		for (int i = 0; i < n; i++) {
+		for (int i = 0; i < n; i++)
+		{
 			float cur = tw.Alpha(i), given = args.ContainsKey("alpha") ? F(args["alpha"]) : cur;
 			tw.a0[i] = from ? given : cur;
 			tw.a1[i] = from ? cur : given;
@@ -56,7 +62,8 @@ public class iTween : MonoBehaviour {
 	}
 
 	// Finishes a running tween of the same kind first, so repeated calls don't drift.
-	static iTween Begin(GameObject target, Hashtable args, int kind) {
+	static iTween Begin(GameObject target, Hashtable args, int kind)
+	{
 		foreach (iTween old in target.GetComponents<iTween>())
 			if (old.kind == kind && !old.done) old.Finish();
 		iTween tw = target.AddComponent<iTween>();
@@ -66,7 +73,8 @@ public class iTween : MonoBehaviour {
 		return tw;
 	}
 
-	static Vector3 Given(Vector3 v, Hashtable a) {
+	static Vector3 Given(Vector3 v, Hashtable a)
+	{
 		if (a.ContainsKey("x")) v.x = F(a["x"]);
 		if (a.ContainsKey("y")) v.y = F(a["y"]);
 		if (a.ContainsKey("z")) v.z = F(a["z"]);
@@ -75,13 +83,15 @@ public class iTween : MonoBehaviour {
 
 	static float F(object o) { return Convert.ToSingle(o); }
 
-	void Set(Vector3 cur, Vector3 given, bool from) {
+	void Set(Vector3 cur, Vector3 given, bool from)
+	{
 		v0 = from ? given : cur;
 		v1 = from ? cur : given;
 		Apply(0);
 	}
 
-	void Update() {
+	void Update()
+	{
 		if (done) return;
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
@@ -89,14 +99,17 @@ public class iTween : MonoBehaviour {
 		if (t >= 1) Finish(); else Apply(t);
 	}
 
-	void Finish() {
+	void Finish()
+	{
 		done = true;
 		Apply(1);
 		Destroy(this);
 	}
 
-	void Apply(float t) {
-		if (kind == FADE) {
+	void Apply(float t)
+	{
+		if (kind == FADE)
+		{
 			for (int i = 0; i < a0.Length; i++) Alpha(i, Mathf.Lerp(a0[i], a1[i], t));
 			return;
 		}
@@ -107,8 +120,10 @@ public class iTween : MonoBehaviour {
 	}
 
 	// Reads element i's alpha; sets it first when set >= 0. GUITextures come before Renderers.
-	float Alpha(int i, float set = -1) {
-		if (i < texs.Length) {
+	float Alpha(int i, float set = -1)
+	{
+		if (i < texs.Length)
+		{
 			GUITexture g = texs[i];
 			if (g == null) return 1;
 			Color c = g.color;

@@ -1,0 +1,339 @@
+using System.Linq;
+using MarketPlace;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class GameTests
+{
+	const string Zoom = "drag 1190 110 1190 450", Head = "drag 640 400 640 432", High = "drag 640 400 640 600", ToGuard = "drag 640 400 1053 400";
+	static GameManager G { get { return GameManager._manager; } }
+	static int Coins { get { return PlayerPrefs.GetInt(GameEnums.Coins); } }
+	static string Text(string n) { return GameObject.Find(n).guiText.text; }
+	static bool On(string n) { GameObject g = GameObject.Find(n); return g != null && (g.GetComponent<GUIElement>() == null || g.GetComponent<GUIElement>().enabled); }
+	static int Count(string line) { return Host.log.Count(l => l == line); }
+	static string Scene { get { return Application.loadedLevelName; } }
+	static Animator Anim(string enemy) { return GameObject.Find(enemy).GetComponentInChildren<Animator>(); }
+	static void Play(params string[] a) { foreach (string s in a) Assert.Equal("", Player.Do(s)); }
+	static void New(bool help = false) { Scenes.Start(); if (!help) PlayerPrefs.SetInt(GameEnums.ShownGameHelp, 1); }
+	// From the menu into level n's theme, past the loading scene.
+	static void Enter(int n = 1, bool start = true)
+	{
+		Play("wait 3", "tap playbtn", "tap level" + n, "tap GUNSELECTION_PLAY", "wait 4");
+		if (start) Play("tap PLAYMISSION");
+	}
+	// Rule tests: the level loaded as the loading scene would, mission started.
+	static void Level(int n, int gun = 0)
+	{
+		StaticVariables._levelNumber = n;
+		StaticVariables._selectedGunNumber = gun;
+		Host.Load(StaticVariables.ThemeName = "Theme_" + StaticVariables.themeSetter[n - 1]);
+		Play("tap PLAYMISSION");
+	}
+
+	// Job 1: first-run defaults, intro tweens, menu buttons.
+	[Fact]
+	public void J01_MenuStart()
+	{
+		Scenes.Start();
+		Play("wait 0.5");
+		Assert.Equal(0, GameObject.Find("playbtn").transform.localScale.x);
+		Assert.Equal("1_0_0_0_0_", PlayerPrefs.GetString("UnlockedGuns"));
+		Assert.Equal(1, PlayerPrefs.GetInt(GameEnums.missionsUnlocked));
+		Assert.Equal(3, PlayerPrefs.GetInt(GameEnums.Keys));
+		Assert.True(PlayerPrefs.HasKey(GameEnums.Coins));
+		Play("wait 2.5", "tap moregames");
+		Assert.Equal(1, GameObject.Find("playbtn").transform.localScale.x);
+		Assert.Contains("[ads] more games", Host.log);
+		Play("tap settingbtn");
+		Assert.Equal("SettingPage", Scene);
+		Host.Load("MenuPage");
+		Play("wait 3", "tap storebtn");
+		Assert.Equal("StorePage", Scene);
+		Host.Load("MenuPage");
+		Play("wait 3", "tap playbtn");
+		Assert.Equal("SelectLevelPage", Scene);
+	}
+
+	// Job 2: SOUND mutes and is kept in later scenes; HOME.
+	[Fact]
+	public void J02_SoundSetting()
+	{
+		New();
+		Play("wait 3", "tap settingbtn", "tap SOUND");
+		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal("soundOnIcon", GameObject.Find("SOUND").guiTexture.texture.name);
+		Play("tap HOME", "wait 4");
+		Assert.Equal("MenuPage", Scene);
+		Enter();
+		Assert.Equal(0, AudioListener.volume);
+		Play(Zoom, "wait 2", "key F", "wait 4");
+		Assert.True(G.levelWin);
+		Assert.DoesNotContain(Host.log, l => l.StartsWith("[sound]"));
+		Host.Load("SettingPage");
+		Play("tap SOUND");
+		Assert.Equal(1, AudioListener.volume);
+		Assert.Equal("soundOffIcon", GameObject.Find("SOUND").guiTexture.texture.name);
+	}
+
+	// Job 3: an unlocked level leads to gun selection.
+	[Fact]
+	public void J03_LevelSelect()
+	{
+		New();
+		Play("wait 3", "tap playbtn", "tap level1");
+		Assert.Equal("GunSelection", Scene);
+		Assert.Equal(1, StaticVariables._levelNumber);
+	}
+
+	// Job 4: guns and coins shown, select, buy, PLAY into the theme.
+	[Fact]
+	public void J04_GunSelection()
+	{
+		New();
+		PlayerPrefs.SetInt(GameEnums.Coins, 12000);
+		Play("wait 3", "tap playbtn", "tap level1");
+		Assert.Equal("12000", Text("Coins"));
+		Assert.False(On("GUNSELECTION_BUY"));
+		Play("tap GUN1", "wait 1");
+		Assert.Equal(1, StaticVariables._selectedGunNumber);
+		Assert.Equal(Color.green, GameObject.Find("GUN1").guiTexture.color);
+		Assert.Equal("gunPrice1", GameObject.Find("GunPrice").guiTexture.texture.name);
+		Assert.False(On("GUNSELECTION_PLAY"));
+		Play("tap GUNSELECTION_BUY", "wait 1");
+		Assert.Equal(2000, Coins);
+		Assert.Equal("2000", Text("Coins"));
+		Assert.Equal("1_1_0_0_0_", PlayerPrefs.GetString("UnlockedGuns"));
+		Play("tap GUNSELECTION_PLAY", "wait 4");
+		Assert.Equal("Theme_1", Scene);
+		Assert.True(On("Gun1"));
+		Assert.False(On("Gun0"));
+		Host.Load("GunSelection");
+		Play("tap GUNSELECTION_STORE");
+		Assert.Equal("StorePage", Scene);
+		Host.Load("GunSelection");
+		Play("tap GUNSELECTION_HOME");
+		Assert.Equal("MenuPage", Scene);
+	}
+
+	// Job 5: loading dots, bar and percentage, then the scene asked for.
+	[Fact]
+	public void J05_Loading()
+	{
+		New();
+		Play("wait 3", "tap playbtn", "tap level1", "tap GUNSELECTION_PLAY", "wait 0.5");
+		Assert.Equal("LoadingScene", Scene);
+		Assert.StartsWith(".", Text("LoadingDots"));
+		Assert.Contains(GUI.drawn, d => d.StartsWith("texture loadingBarFill"));
+		string early = GUI.drawn.Single(d => d.StartsWith("label"));
+		Play("wait 1.5");
+		Assert.NotEqual(early, GUI.drawn.Single(d => d.StartsWith("label")));
+		Play("wait 2");
+		Assert.Equal("Theme_1", Scene);
+	}
+
+	// Job 6: level N's objects and position, texts, frozen until PLAYMISSION.
+	[Fact]
+	public void J06_LevelStart()
+	{
+		New();
+		PlayerPrefs.SetInt(GameEnums.missionsUnlocked, 7);
+		Enter(7, false);
+		Assert.Equal("Theme_2", Scene);
+		Assert.Equal("7/30", Text("LevelNumber"));
+		Assert.Equal("Mission 7\nKill 1 target\nBefore the patrol reaches the post\n", Text("Description"));
+		Assert.True(On("Level 7"));
+		Assert.Equal("PlayerPos7", GameObject.FindGameObjectWithTag("Player").transform.parent.name);
+		Assert.Equal(0, Time.timeScale);
+		Vector3 patrol = GameObject.Find("Patrol").transform.position;
+		Play("wait 2");
+		Assert.Equal(patrol, GameObject.Find("Patrol").transform.position);
+		Play("tap PLAYMISSION", "wait 1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(On("LevelDetails"));
+		Assert.Equal("1", Text("TargetCount"));
+		Assert.NotEqual(patrol, GameObject.Find("Patrol").transform.position);
+	}
+
+	// Job 7: drag aims, ACCEL tilt aims, the slider zooms the scope.
+	[Fact]
+	public void J07_AimAndZoom()
+	{
+		New();
+		Enter();
+		Transform cam = Camera.main.transform;
+		Play("drag 640 400 900 400", "wait 2");
+		float yaw = cam.localEulerAngles.y;
+		Assert.InRange(yaw, 20, 40);
+		Play("tap ACCEL", "tilt 0.5 -0.35", "wait 1");
+		Assert.True(G.acclometer);
+		Assert.True(cam.localEulerAngles.y > yaw + 0.3f);
+		Play("tap ACCEL", "tilt 0 0", Zoom, "wait 2");
+		Assert.True(G.zoomMode);
+		Assert.Equal("2.67 X", Text("ScopeValue"));
+		Assert.True(On("SCOPE"));
+		Assert.InRange(G._cameraController._targetCamera.fieldOfView, 8, 10);
+	}
+
+	// Job 8: misses, the magazine empties and refills, a headshot, nearby enemies alerted.
+	[Fact]
+	public void J08_Shooting()
+	{
+		New();
+		Enter();
+		Play(Zoom, "wait 2", High, "wait 3", "key F", "wait 1.2", "key F", "wait 1.2", "key F");
+		System.Console.WriteLine(string.Join("\n", Host.log.Where(l => !l.Contains("::") && !l.Contains("=="))));
+		Assert.Equal(3, Count("[sound] shoot"));
+		Assert.True(On("Target"));
+		Play("wait 1.6");
+		Assert.Equal(GunStateProp.reloading, G._state);
+		Assert.StartsWith("Rel", Text("Reload"));
+		Play("wait 4");
+		Assert.Equal(GunStateProp.idle, G._state);
+		Assert.Equal("", Text("Reload"));
+		Assert.Contains("[sound] reload", Host.log);
+		Play("drag 640 400 640 232", "wait 3", "key F");
+		Assert.True(On("BulletCamera"));
+		Play("wait 0.5");
+		Assert.Contains("Bullet Camera Called", Host.log);
+		Assert.False(On("BulletCamera"));
+		Assert.True(Anim("Guard").values.ContainsKey("Alert"));
+		Assert.False(Anim("Patrol").values.ContainsKey("Alert"));
+	}
+
+	// Job 9: the patrol walks; an alerted enemy shoots the player.
+	[Fact]
+	public void J09_Enemies()
+	{
+		New();
+		Enter();
+		Assert.Equal(true, Anim("Patrol").values["Walk"]);
+		Play(Zoom, "wait 2", ToGuard, "wait 3", "key F", "wait 4");
+		Assert.Equal("trigger", Anim("Target").values["Alert"]);
+		Assert.False(G.levelFail);
+		Play("wait 0.5");
+		Assert.True(G.levelFail);
+		Assert.Equal("You have been spoted", Text("FailReason"));
+	}
+
+	// Job 10: all targets down: win panel, sound, scores, coins, next level, NEXT MISSION.
+	[Fact]
+	public void J10_LevelWon()
+	{
+		New();
+		Enter();
+		Play(Zoom, "wait 2", "key F", "wait 2.9");
+		Assert.False(G.levelWin);
+		Play("wait 0.2");
+		Assert.True(G.levelWin);
+		Assert.Contains("[sound] levelWin", Host.log);
+		Assert.False(On("SHOOT"));
+		Play("wait 5");
+		Assert.Equal("5000", Text("MissionReward"));
+		Assert.Equal("0", Text("HeadShots"));
+		Assert.Equal("5000", Text("TotalScore"));
+		Assert.Equal(5000, Coins);
+		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.missionsUnlocked));
+		Play("tap NEXT MISSION");
+		Assert.Equal("GunSelection", Scene);
+		Assert.Equal(2, StaticVariables._levelNumber);
+	}
+
+	// Job 11: fail panel with its reason, frozen; RETRY, RETRY MISSION, HOME.
+	[Fact]
+	public void J11_LevelFailed()
+	{
+		New();
+		Enter(1, false);
+		foreach (string[] b in new[] { new[] { "RETRY", "Theme_1" }, new[] { "RETRY MISSION", "GunSelection" }, new[] { "HOME", "MenuPage" } })
+		{
+			if (Scene != "Theme_1") Host.Load("Theme_1");
+			Play("tap PLAYMISSION", "wait 40");
+			Assert.False(G.levelFail);
+			Play("wait 6");
+			Assert.True(G.levelFail);
+			Assert.Equal("You miss the shot", Text("FailReason"));
+			Assert.Equal(0, Time.timeScale);
+			Assert.False(On("SHOOT"));
+			Play("tap " + b[0], "wait 4");
+			Assert.Equal(b[1], Scene);
+		}
+	}
+
+	// Job 12: pause freezes the game, resume restores it.
+	[Fact]
+	public void J12_PauseResume()
+	{
+		New();
+		Enter();
+		Play("tap PAUSE");
+		Assert.Equal(0, Time.timeScale);
+		Assert.StartsWith("Mission 1", Text("Mission"));
+		Assert.False(On("SHOOT"));
+		Vector3 patrol = GameObject.Find("Patrol").transform.position;
+		Play("wait 2");
+		Assert.Equal(patrol, GameObject.Find("Patrol").transform.position);
+		Play("tap PAUSE", "wait 1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(On("PausePanel"));
+		Assert.True(On("SHOOT"));
+		Assert.NotEqual(patrol, GameObject.Find("Patrol").transform.position);
+	}
+
+	// Job 13: the four help steps, saved as shown; the hint fades.
+	[Fact]
+	public void J13_FirstPlayHelp()
+	{
+		New(true);
+		Enter();
+		Play("wait 0.3");
+		Assert.Equal(0, G.indexForHelp);
+		Assert.True(On("HelpTarget"));
+		Play("wait 2");
+		Assert.Equal(1, G.indexForHelp);
+		Assert.False(On("HelpTarget"));
+		Assert.True(On("HelpSlider"));
+		Play(Zoom, "wait 0.1");
+		Assert.Equal(3, G.indexForHelp);
+		Assert.True(On("HelpShoot"));
+		Assert.Equal(0, PlayerPrefs.GetInt(GameEnums.ShownGameHelp));
+		Play("wait 2", "tap SHOOT");
+		Assert.Equal(1, PlayerPrefs.GetInt(GameEnums.ShownGameHelp));
+		Assert.False(On("HelpShoot"));
+		Assert.InRange(GameObject.Find("SwipeHint").guiTexture.color.a, 0, 0.1f);
+	}
+
+	// Job 14: store pages, a gun bought with coins, HOME.
+	[Fact]
+	public void J14_Store()
+	{
+		New();
+		PlayerPrefs.SetInt(GameEnums.Coins, 10000);
+		Play("wait 3", "tap storebtn");
+		Assert.Equal("10000", Text("Coins"));
+		Assert.True(On("StoreGun0"));
+		Play("tap STORE_NEXT");
+		Assert.False(On("StoreGun0"));
+		Play("tap BUY 1");
+		Assert.Equal(0, Coins);
+		Assert.Equal("0", Text("Coins"));
+		Assert.Equal("1_1_0_0_0_", PlayerPrefs.GetString("UnlockedGuns"));
+		Play("tap STORE_PRE");
+		Assert.True(On("StoreGun0"));
+		Play("tap STORE_HOME");
+		Assert.Equal("MenuPage", Scene);
+	}
+
+	// Job 15: share, more games and the other setting buttons reach their plug-ins.
+	[Fact]
+	public void J15_ShareMoreGames()
+	{
+		New();
+		Play("wait 3", "tap settingbtn", "tap SHARE", "tap MG", "tap Rateus", "tap RemoveAds");
+		Assert.Contains("[share] share requested", Host.log);
+		Assert.Contains("[ads] more games", Host.log);
+		Assert.Contains("Rateus", Host.log);
+		Assert.Contains("RemoveAds", Host.log);
+	}
+}
