@@ -365,7 +365,7 @@ public static class Scenes
 		Clicks();
 	}
 
-	/// <summary>Level n: its targets ahead, a guard beside the first, a patrol walking to the alarm post
+	/// <summary>Level n: its targets ahead, more than 20 m apart, a guard beside the first, a patrol walking to the alarm post
 	/// (the fail trigger), a driver walking to a lorry that drives off with him (on level 10 it drives
 	/// from the start and meets him).</summary>
 	static GameObject Level(int n)
@@ -378,7 +378,7 @@ public static class Scenes
 		text._levelDescriptionText = "Mission " + n + "-Kill " + targets + " target" + (targets > 1 ? "s" : "") + "-Before the patrol reaches the post";
 		text._levelTargetCount = targets;
 		for (int i = 0; i < targets; i++)
-			Enemy("Target", level, new Vector3(i == 0 ? 0 : i == 1 ? -8 : 8, 0.5f, 40 + 5 * i));
+			Enemy("Target", level, new Vector3(i == 0 ? 0 : i == 1 ? -25 : 25, 0.5f, 40 + 5 * i));
 		Enemy("Guard", level, new Vector3(6, 0.5f, 40));
 		EnemyScript patrol = Enemy("Patrol", level, new Vector3(-30, 0.5f, 70));
 		patrol.walk = true;

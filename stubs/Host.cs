@@ -282,6 +282,13 @@ namespace UnityEngine
 				for (int i = 0; i < a.Length; i++) b.SetValue(Remap(a.GetValue(i), map), i);
 				return b;
 			}
+			IDictionary d = v as IDictionary;
+			if (d != null)
+			{
+				IDictionary n = (IDictionary)Activator.CreateInstance(v.GetType());
+				foreach (DictionaryEntry e in d) n[e.Key] = Remap(e.Value, map);
+				return n;
+			}
 			IList l = v as IList;
 			if (l != null && v.GetType().IsGenericType)
 			{

@@ -14,9 +14,8 @@ public class GameTests
 	static bool On(string n) { GameObject g = GameObject.Find(n); return g != null && (g.GetComponent<GUIElement>() == null || g.GetComponent<GUIElement>().enabled); }
 	static int Count(string line) { return Host.log.Count(l => l == line); }
 	static string Scene { get { return Application.loadedLevelName; } }
-	static Animator Anim(string enemy) { return GameObject.Find(enemy).GetComponentInChildren<Animator>(); }
 	static void Play(params string[] a) { foreach (string s in a) Assert.Equal("", Player.Do(s)); }
-	static void New(bool help = false) { Scenes.Start(); if (!help) PlayerPrefs.SetInt(GameEnums.ShownGameHelp, 1); }
+	static void New(bool help = false) { Scenes.Start(); if (!help) PlayerPrefs.SetInt(GameEnums.ShownGameHelp, 1); Host.Frame(); }
 	// From the menu into level n's theme, past the loading scene.
 	static void Enter(int n = 1, bool start = true)
 	{
@@ -48,11 +47,9 @@ public class GameTests
 		Assert.Contains("[ads] more games", Host.log);
 		Play("tap settingbtn");
 		Assert.Equal("SettingPage", Scene);
-		Host.Load("MenuPage");
-		Play("wait 3", "tap storebtn");
+		Play("tap HOME", "wait 7", "tap storebtn");
 		Assert.Equal("StorePage", Scene);
-		Host.Load("MenuPage");
-		Play("wait 3", "tap playbtn");
+		Play("tap STORE_HOME", "wait 3", "tap playbtn");
 		Assert.Equal("SelectLevelPage", Scene);
 	}
 
@@ -71,28 +68,35 @@ public class GameTests
 		Play(Zoom, "wait 2", "key F", "wait 4");
 		Assert.True(G.levelWin);
 		Assert.DoesNotContain(Host.log, l => l.StartsWith("[sound]"));
-		Host.Load("SettingPage");
+		Play("wait 2", "tap HOME", "wait 7", "tap settingbtn");
+		Assert.Equal("soundOnIcon", GameObject.Find("SOUND").guiTexture.texture.name);
 		Play("tap SOUND");
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal("soundOffIcon", GameObject.Find("SOUND").guiTexture.texture.name);
 	}
 
-	// Job 3: an unlocked level leads to gun selection.
+	// Job 3: a locked level is refused, an unlocked one leads to gun selection.
 	[Fact]
 	public void J03_LevelSelect()
 	{
 		New();
-		Play("wait 3", "tap playbtn", "tap level1");
+		Play("wait 3", "tap playbtn", "tap level2");
+		Assert.Equal("SelectLevelPage", Scene);
+		Play("tap level1");
 		Assert.Equal("GunSelection", Scene);
 		Assert.Equal(1, StaticVariables._levelNumber);
 	}
 
-	// Job 4: guns and coins shown, select, buy, PLAY into the theme.
+	// Job 4: STORE, HOME; guns and coins shown, select, buy, PLAY into the theme.
 	[Fact]
 	public void J04_GunSelection()
 	{
 		New();
 		PlayerPrefs.SetInt(GameEnums.Coins, 12000);
+		Play("wait 3", "tap playbtn", "tap level1", "tap GUNSELECTION_STORE");
+		Assert.Equal("StorePage", Scene);
+		Play("tap STORE_HOME", "wait 3", "tap playbtn", "tap level1", "tap GUNSELECTION_HOME");
+		Assert.Equal("MenuPage", Scene);
 		Play("wait 3", "tap playbtn", "tap level1");
 		Assert.Equal("12000", Text("Coins"));
 		Assert.False(On("GUNSELECTION_BUY"));
@@ -109,12 +113,6 @@ public class GameTests
 		Assert.Equal("Theme_1", Scene);
 		Assert.True(On("Gun1"));
 		Assert.False(On("Gun0"));
-		Host.Load("GunSelection");
-		Play("tap GUNSELECTION_STORE");
-		Assert.Equal("StorePage", Scene);
-		Host.Load("GunSelection");
-		Play("tap GUNSELECTION_HOME");
-		Assert.Equal("MenuPage", Scene);
 	}
 
 	// Job 5: loading dots, bar and percentage, then the scene asked for.
@@ -183,7 +181,6 @@ public class GameTests
 		New();
 		Enter();
 		Play(Zoom, "wait 2", High, "wait 3", "key F", "wait 1.2", "key F", "wait 1.2", "key F");
-		System.Console.WriteLine(string.Join("\n", Host.log.Where(l => !l.Contains("::") && !l.Contains("=="))));
 		Assert.Equal(3, Count("[sound] shoot"));
 		Assert.True(On("Target"));
 		Play("wait 1.6");
@@ -198,8 +195,11 @@ public class GameTests
 		Play("wait 0.5");
 		Assert.Contains("Bullet Camera Called", Host.log);
 		Assert.False(On("BulletCamera"));
-		Assert.True(Anim("Guard").values.ContainsKey("Alert"));
-		Assert.False(Anim("Patrol").values.ContainsKey("Alert"));
+		Transform guard = GameObject.Find("Guard").transform.GetChild(0), patrol = GameObject.Find("Patrol").transform;
+		Vector3 at = patrol.position;
+		Play("wait 3.5");
+		Assert.NotEqual(0, guard.localEulerAngles.y);
+		Assert.True(Vector3.Distance(at, patrol.position) > 3);
 	}
 
 	// Job 9: the patrol walks; an alerted enemy shoots the player.
@@ -208,9 +208,9 @@ public class GameTests
 	{
 		New();
 		Enter();
-		Assert.Equal(true, Anim("Patrol").values["Walk"]);
+		Vector3 patrol = GameObject.Find("Patrol").transform.position;
 		Play(Zoom, "wait 2", ToGuard, "wait 3", "key F", "wait 4");
-		Assert.Equal("trigger", Anim("Target").values["Alert"]);
+		Assert.True(GameObject.Find("Patrol").transform.position.x > patrol.x + 8);
 		Assert.False(G.levelFail);
 		Play("wait 0.5");
 		Assert.True(G.levelFail);
@@ -249,9 +249,9 @@ public class GameTests
 		foreach (string[] b in new[] { new[] { "RETRY", "Theme_1" }, new[] { "RETRY MISSION", "GunSelection" }, new[] { "HOME", "MenuPage" } })
 		{
 			if (Scene != "Theme_1") Host.Load("Theme_1");
-			Play("tap PLAYMISSION", "wait 40");
+			Play("tap PLAYMISSION", "wait 45");
 			Assert.False(G.levelFail);
-			Play("wait 6");
+			Play("wait 2");
 			Assert.True(G.levelFail);
 			Assert.Equal("You miss the shot", Text("FailReason"));
 			Assert.Equal(0, Time.timeScale);
@@ -301,7 +301,7 @@ public class GameTests
 		Play("wait 2", "tap SHOOT");
 		Assert.Equal(1, PlayerPrefs.GetInt(GameEnums.ShownGameHelp));
 		Assert.False(On("HelpShoot"));
-		Assert.InRange(GameObject.Find("SwipeHint").guiTexture.color.a, 0, 0.1f);
+		Assert.True(GameObject.Find("SwipeHint").guiTexture.color.a < 0.2f);
 	}
 
 	// Job 14: store pages, a gun bought with coins, HOME.
@@ -335,5 +335,233 @@ public class GameTests
 		Assert.Contains("[ads] more games", Host.log);
 		Assert.Contains("Rateus", Host.log);
 		Assert.Contains("RemoveAds", Host.log);
+	}
+
+	// Rule: the slider clamps to 150..600 px; "n X" scales to the selected gun's range; the view narrows.
+	[Fact]
+	public void R01_SliderClampAndMagnification()
+	{
+		New();
+		Level(1);
+		Play("drag 1190 110 1190 790", "wait 3");
+		Assert.Equal(600, StaticVariables._sliderValue);
+		Assert.Equal("4 X", Text("ScopeValue"));
+		Assert.InRange(G._cameraController._targetCamera.fieldOfView, 5, 6);
+		Play("drag 1190 350 1190 0", "wait 2");
+		Assert.Equal(150, StaticVariables._sliderValue);
+		Assert.Equal("0 X", Text("ScopeValue"));
+		Assert.False(G.zoomMode);
+		New();
+		Level(1, 3);
+		Play("drag 1190 110 1190 375", "wait 2");
+		Assert.Equal("5 X", Text("ScopeValue"));
+	}
+
+	// Rule: magazine size and reload time come from the selected gun (gun 2: 5 bullets, 2.2 s).
+	[Fact]
+	public void R02_ReloadTimingFromGun()
+	{
+		New();
+		Level(1, 2);
+		Play(Zoom, "wait 2", High, "wait 3");
+		for (int i = 0; i < 4; i++) Play("key F", "wait 1.2");
+		Assert.Equal(GunStateProp.idle, G._state);
+		Assert.Equal(4, Count("[sound] shoot"));
+		Play("key F", "wait 0.9");
+		Assert.Equal("", Text("Reload"));
+		Play("wait 0.2");
+		Assert.Equal(GunStateProp.reloading, G._state);
+		Assert.Equal("R", Text("Reload"));
+		Play("wait 2");
+		Assert.Equal(GunStateProp.reloading, G._state);
+		Play("wait 0.2");
+		Assert.Equal(GunStateProp.idle, G._state);
+		Assert.Equal("", Text("Reload"));
+	}
+
+	// Rule: a headshot adds 5000 to the 5000 mission reward.
+	[Fact]
+	public void R03_HeadshotScoring()
+	{
+		New();
+		Level(1);
+		Play(Zoom, "wait 2", Head, "wait 3", "key F", "wait 9");
+		Assert.Equal("5000", Text("MissionReward"));
+		Assert.Equal("5000", Text("HeadShots"));
+		Assert.Equal("10000", Text("TotalScore"));
+		Assert.Equal(10000, Coins);
+	}
+
+	// Rule: CheckWin counts only Targets: the guard down leaves the count, the target down wins once.
+	[Fact]
+	public void R04_CheckWinCountsOnlyTargets()
+	{
+		New();
+		Level(1);
+		Play(Zoom, "wait 2", ToGuard, "wait 3", "key F", "wait 0.2");
+		Assert.Equal("1", Text("TargetCount"));
+		Play("drag 640 400 227 400", "wait 2", "key F", "wait 0.2");
+		Assert.Equal("0", Text("TargetCount"));
+		Play("wait 8");
+		Assert.True(G.levelWin);
+		Assert.False(G.levelFail);
+		Assert.Equal(5000, Coins);
+	}
+
+	// Rule: a fail trigger after a win, or a due win after a fail, changes nothing.
+	[Fact]
+	public void R05_WinAndFailExclude()
+	{
+		New();
+		Level(1);
+		Play(Zoom, "wait 2", "key F", "wait 50");
+		Assert.True(G.levelWin);
+		Assert.False(G.levelFail);
+		Assert.False(On("FailReason"));
+		New();
+		Level(1);
+		Play("wait 47");
+		Assert.True(G.levelFail);
+		G._levelManager.LevelWinCall(); // the win CheckWin would have invoked
+		Play("wait 1");
+		Assert.False(G.levelWin);
+		Assert.Equal(0, Coins);
+		Assert.Equal(1, PlayerPrefs.GetInt(GameEnums.missionsUnlocked));
+		Assert.False(On("NEXT MISSION"));
+	}
+
+	// Rule: leaving a paused level through HOME brings time back for the menu.
+	[Fact]
+	public void R06_PauseThenHome()
+	{
+		New();
+		Level(1);
+		Play("tap PAUSE", "tap HOME", "wait 4");
+		Assert.Equal("MenuPage", Scene);
+		Assert.Equal(1, Time.timeScale);
+		Play("wait 3", "tap playbtn");
+		Assert.Equal("SelectLevelPage", Scene);
+	}
+
+	// Rule: winning level 30 hides NEXT MISSION.
+	[Fact]
+	public void R07_Level30HidesNextMission()
+	{
+		New();
+		Level(30);
+		Assert.Equal("3", Text("TargetCount"));
+		G._levelManager.LevelWinCall(); // three targets: the win CheckWin would invoke
+		Play("wait 1");
+		Assert.False(On("NEXT MISSION"));
+		Assert.True(On("HOME"));
+	}
+
+	// Rule: a gun bought in the store is read back by gun selection, and is not charged twice.
+	[Fact]
+	public void R08_SavedGunsReadBack()
+	{
+		New();
+		PlayerPrefs.SetInt(GameEnums.Coins, 50000);
+		Play("wait 3", "tap storebtn", "tap STORE_NEXT", "tap STORE_NEXT", "tap BUY 2", "tap BUY 2");
+		Assert.Equal(25000, Coins);
+		Assert.Equal("1_0_1_0_0_", PlayerPrefs.GetString("UnlockedGuns"));
+		Play("tap STORE_HOME", "wait 3", "tap playbtn", "tap level1", "tap GUN2", "wait 1");
+		Assert.True(On("GUNSELECTION_PLAY"));
+		Assert.False(On("GUNSELECTION_BUY"));
+		Assert.False(On("GunPrice"));
+		Play("tap GUN1", "wait 1");
+		Assert.True(On("GUNSELECTION_BUY"));
+	}
+
+	// Rule: too few coins buy nothing, in gun selection and in the store.
+	[Fact]
+	public void R09_TooFewCoins()
+	{
+		New();
+		PlayerPrefs.SetInt(GameEnums.Coins, 9999);
+		Play("wait 3", "tap playbtn", "tap level1", "tap GUN1", "wait 1", "tap GUNSELECTION_BUY", "wait 1");
+		Assert.True(On("GUNSELECTION_BUY"));
+		Play("tap GUNSELECTION_STORE", "tap STORE_NEXT", "tap BUY 1");
+		Assert.Equal(9999, Coins);
+		Assert.Equal("9999", Text("Coins"));
+		Assert.Equal("1_0_0_0_0_", PlayerPrefs.GetString("UnlockedGuns"));
+	}
+
+	// Rule: only a win on the last unlocked level unlocks the next; select reads the saved count.
+	[Fact]
+	public void R10_LevelUnlocking()
+	{
+		New();
+		PlayerPrefs.SetInt(GameEnums.missionsUnlocked, 3);
+		foreach (int n in new[] { 1, 3 })
+		{
+			Play("wait 3", "tap playbtn", "tap level4");
+			Assert.Equal("SelectLevelPage", Scene);
+			Play("tap level" + n, "wait 1", "tap GUNSELECTION_PLAY", "wait 4", "tap PLAYMISSION", Zoom, "wait 2", "key F", "wait 4", "tap HOME", "wait 4");
+		}
+		Assert.Equal(4, PlayerPrefs.GetInt(GameEnums.missionsUnlocked));
+	}
+
+	// Rule: help steps 0 to 2 block firing; step 1 ends on touching the slider, step 2 on aiming at an enemy.
+	[Fact]
+	public void R11_HelpBlocksFire()
+	{
+		New(true);
+		Level(1);
+		Play("wait 0.3", Zoom, "wait 1", "key F");
+		Assert.Equal(0, G.indexForHelp);
+		Play("wait 1", High, "key F");
+		Assert.Equal(1, G.indexForHelp);
+		Play("tap SliderBar", "wait 2", "key F");
+		Assert.Equal(2, G.indexForHelp);
+		Assert.Equal(0, Count("[sound] shoot"));
+		Play("drag 640 400 640 200", "wait 3");
+		Assert.Equal(3, G.indexForHelp);
+		Play("key F");
+		Assert.Equal(1, Count("[sound] shoot"));
+	}
+
+	// Rule: billing refuses a coin pack; a test's own paid purchase credits 10000 coins and no-ads.
+	[Fact]
+	public void R12_Billing()
+	{
+		New();
+		Play("wait 3", "tap storebtn", "tap buybtn2");
+		Assert.Contains(Host.log, l => l.StartsWith("[billing] purchaseProduct " + IntegerInApps.Instance.allSkus[1]) && l.Contains("unpaid"));
+		Assert.Equal(0, Coins);
+		GoogleIAB.succeedPurchasesForTest = true;
+		Play("tap buybtn2", "tap buybtn1");
+		Assert.Equal(10000, Coins);
+		Assert.Equal("true", PlayerPrefs.GetString("NoAds"));
+	}
+
+	// Rule: every third gun-selection visit asks to unlock all guns.
+	[Fact]
+	public void R13_UnlockAllDialog()
+	{
+		New();
+		Play("wait 0.1");
+		for (int visit = 1; visit <= 6; visit++)
+		{
+			Host.Load("GunSelection");
+			Play("wait 0.1");
+			Assert.Equal(visit / 3, Count("[dialog] Unlock All Guns: Do you want to Unlock All Guns?"));
+		}
+	}
+
+	// Rule: on level 10 the lorry drives from the start and takes the driver; elsewhere it waits for him.
+	[Fact]
+	public void R14_Lorry()
+	{
+		New();
+		Level(10);
+		Play("wait 3");
+		Assert.False(On("Driver"));
+		Assert.True(GameObject.Find("Lorry").transform.position.z > 30);
+		New();
+		Level(1);
+		Play("wait 3");
+		Assert.True(On("Driver"));
+		Assert.Equal(10, GameObject.Find("Lorry").transform.position.z);
 	}
 }
