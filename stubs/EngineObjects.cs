@@ -29,8 +29,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original) { return Host.Clone((GameObject)original, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject go = Host.Clone((GameObject)original, delegate (GameObject g) { g.transform.position = position; g.transform.rotation = rotation; });
-			return go;
+			return Host.Clone((GameObject)original, delegate (GameObject g) { g.transform.position = position; g.transform.rotation = rotation; });
 		}
 		public static void Destroy(Object obj)
 		{
@@ -40,7 +39,7 @@ namespace UnityEngine
 			Component c = (Component)obj;
 			c.destroyed = true;
 			c.gameObject.components.Remove(c);
-			Host.Notify(c, false);
+			Host.Notify(c);
 		}
 		public static void DontDestroyOnLoad(Object obj)
 		{
@@ -82,7 +81,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			components.Add(c);
-			Host.Notify(c, true);
+			Host.Notify(c);
 			return c;
 		}
 		public T GetComponent<T>() where T : Component
@@ -186,7 +185,7 @@ namespace UnityEngine
 		public bool enabled
 		{
 			get { return _enabled; }
-			set { if (_enabled == value) return; _enabled = value; Host.Notify(this, true); }
+			set { if (_enabled == value) return; _enabled = value; Host.Notify(this); }
 		}
 	}
 

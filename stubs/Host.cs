@@ -124,14 +124,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>Awake on first activation, then OnEnable or OnDisable as the script starts or stops running.</summary>
-		internal static void Notify(Component c, bool changed) { if (building == 0) Sync(c); }
+		internal static void Notify(Component c) { if (building == 0) Sync(c); }
 		static void Sync(Component c)
 		{
 			MonoBehaviour m = c as MonoBehaviour;
 			if (m == null) return;
 			bool live = !m.destroyed && Live(m.go);
 			if (live && !m.awoken) { m.awoken = true; Call(m, "Awake", null); }
-			bool on = live && m.awoken && m.enabled && !m.destroyed && Live(m.go);
+			bool on = live && m.enabled;
 			if (on != m.notified) { m.notified = on; Call(m, on ? "OnEnable" : "OnDisable", null); }
 		}
 		internal static void Refresh(GameObject g)
