@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public static class Player
 {
-	public const string Help = "actions: tap NAME | touch X Y | drag X1 Y1 X2 Y2 | pinch FROM TO | key K | tilt X Y | wait SECONDS | show";
+	public const string Help = "actions: tap NAME | touch X Y | drag X1 Y1 X2 Y2 | pinch FROM TO | key K | tilt X Y | wait SECONDS | show | answer YES|NO";
 
 	/// <summary>Does one action; returns what it shows, or why it can't be done.</summary>
 	public static string Do(string line)
@@ -34,6 +34,10 @@ public static class Player
 				case "tilt": Host.Tilt(new Vector3(F(a[1]), F(a[2]), 0)); return "";
 				case "wait": Host.Run(F(a[1])); return "";
 				case "show": return Show();
+				case "answer":
+					MNDialogResult result = (MNDialogResult)Enum.Parse(typeof(MNDialogResult), a[1], true);
+					if (!Enum.IsDefined(typeof(MNDialogResult), result)) break;
+					return MobileNativeDialog.Answer(result) ? "" : "no dialog open\n";
 			}
 		}
 		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) { }
@@ -97,10 +101,12 @@ public static class Player
 		return p == null || p.parent == null && p.name.StartsWith("Level") ? g.name : p.name + "/" + g.name;
 	}
 
-	/// <summary>The scene, the GUI elements and texts on screen, what OnGUI drew, and the solid or
-	/// drawn objects in view of the camera drawn last, with their screen points.</summary>
+	/// <summary>What would be drawn now (a scene just loaded only once its scripts have started): the
+	/// scene, the GUI elements and texts on screen, what OnGUI draws, and the solid or drawn objects in
+	/// view of the camera drawn last, with their screen points.</summary>
 	public static string Show()
 	{
+		Host.Draw();
 		StringBuilder s = new StringBuilder("scene " + Application.loadedLevelName + (Time.timeScale == 0 ? " (time frozen)" : "") + "\n");
 		foreach (GUIElement e in Host.Objects.SelectMany(g => g.GetComponents<GUIElement>()).Where(e => e.enabled))
 		{

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return !Dead(o); }
 
-		public static Object Instantiate(Object original) { return Host.Clone((GameObject)original, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Host.Clone((GameObject)original, delegate (GameObject g) { g.transform.position = position; g.transform.rotation = rotation; });
@@ -73,7 +72,6 @@ namespace UnityEngine
 			_activeSelf = value;
 			Host.Refresh(this);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -90,7 +88,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
-		public T GetComponentInChildren<T>() where T : Component { return transform.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return transform.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return transform.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string method) { SendMessage(method, null); }
@@ -135,7 +132,7 @@ namespace UnityEngine
 		internal bool awoken, notified, started;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public override string name { get { return go.name; } set { go.name = value; } }
+		public override string name { get { return go.name; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public bool CompareTag(string t) { return go.tag == t; }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
@@ -167,7 +164,6 @@ namespace UnityEngine
 			foreach (Transform child in t.children) Collect(child, inactive, list);
 		}
 		public void SendMessage(string method) { go.SendMessage(method); }
-		public void SendMessage(string method, object value) { go.SendMessage(method, value); }
 
 		public GUITexture guiTexture { get { return go.guiTexture; } }
 		public GUIText guiText { get { return go.guiText; } }
@@ -175,7 +171,6 @@ namespace UnityEngine
 		public Collider collider { get { return go.collider; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public AudioSource audio { get { return go.audio; } }
-		public Animation animation { get { return go.animation; } }
 		public Camera camera { get { return go.camera; } }
 	}
 
@@ -195,7 +190,6 @@ namespace UnityEngine
 		public void Invoke(string method, float delay) { Host.invokes.Add(new Host.Pending { owner = this, method = method, due = Time.time + delay }); }
 		public void CancelInvoke() { Host.invokes.RemoveAll(p => p.owner == this); }
 		public void CancelInvoke(string method) { Host.invokes.RemoveAll(p => p.owner == this && p.method == method); }
-		public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
 		public Coroutine StartCoroutine(string method, object value)
 		{
 			MethodInfo m = Host.Method(GetType(), method);
@@ -278,7 +272,6 @@ namespace UnityEngine
 			get { return localRotation.eulerAngles; }
 			set { localRotation = Quaternion.Euler(value); }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
@@ -290,7 +283,6 @@ namespace UnityEngine
 			position = point + q * (position - point);
 			rotation = q * rotation;
 		}
-		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition)
 		{
 			Vector3 d = worldPosition - position;

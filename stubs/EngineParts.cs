@@ -77,7 +77,7 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60, orthographicSize = 5, depth;
 		public bool orthographic;
-		public bool isOrthoGraphic { get { return orthographic; } set { orthographic = value; } }
+		public bool isOrthoGraphic { get { return orthographic; } }
 		public static Camera main
 		{
 			get
@@ -192,7 +192,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FontStyle { Normal }
 	public class GUIStyleState { public Color textColor; }
 	public class GUIStyle
 	{

@@ -50,16 +50,18 @@ namespace UnityEngine
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 		public static void Run(float seconds) { for (float t = 0; t < seconds - 1e-4f; t += frameTime) Frame(); }
 
+		/// <summary>What Unity has done before it draws: the next frame begun (its time, and Start for each
+		/// script not yet started), then OnGUI, which Unity calls again for each repaint.</summary>
+		public static void Draw()
+		{
+			Begin();
+			Paint();
+		}
+
 		public static void Frame()
 		{
-			frameCount++;
-			Time.deltaTime = frameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
-			for (bool any = true; any; )
-			{
-				any = false;
-				foreach (MonoBehaviour m in Scripts()) if (!m.started && Running(m)) { m.started = any = true; Call(m, "Start", null); }
-			}
+			Begin();
+			begun = false;
 			foreach (MonoBehaviour m in Scripts()) if (m.started && Running(m)) Call(m, "Update", null);
 			foreach (Pending p in invokes.Where(p => p.due <= Time.time).OrderBy(p => p.due).ToList())
 			{
@@ -74,8 +76,7 @@ namespace UnityEngine
 				if (c.done) coroutines.Remove(c);
 			}
 			Triggers();
-			GUI.drawn.Clear();
-			foreach (MonoBehaviour m in Scripts()) if (m.started && Running(m)) Call(m, "OnGUI", null);
+			Paint();
 			Input.touchList = new Touch[0];
 			Input.keys.Clear();
 			Input.mouseDown = Input.mouseUp = Input.mouseHeld = false;
@@ -88,6 +89,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray()) if (!g.destroyed) Kill(g);
 			objects.Clear(); invokes.Clear(); coroutines.Clear(); touching.Clear(); log.Clear(); GUI.drawn.Clear();
 			pendingLevel = null;
+			begun = false;
 			Application.loadedLevelName = "";
 			Time.time = Time.deltaTime = 0; Time.timeScale = 1;
 			PlayerPrefs.values.Clear();
@@ -95,6 +97,7 @@ namespace UnityEngine
 			AudioListener.volume = 1;
 			Random.rng = new System.Random(1);
 			MarketPlace.GoogleIAB.ResetForHost();
+			MobileNativeDialog.open = null;
 		}
 
 		internal static void Write(string line)
@@ -110,8 +113,30 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static string pendingLevel;
 		static int building, frameCount;
+		static bool begun;
 		static HashSet<long> touching = new HashSet<long>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+
+		static void Begin()
+		{
+			if (!begun)
+			{
+				begun = true;
+				frameCount++;
+				Time.deltaTime = frameTime * Time.timeScale;
+				Time.time += Time.deltaTime;
+			}
+			for (bool any = true; any; )
+			{
+				any = false;
+				foreach (MonoBehaviour m in Scripts()) if (!m.started && Running(m)) { m.started = any = true; Call(m, "Start", null); }
+			}
+		}
+		static void Paint()
+		{
+			GUI.drawn.Clear();
+			foreach (MonoBehaviour m in Scripts()) if (m.started && Running(m)) Call(m, "OnGUI", null);
+		}
 
 		internal static void Register(GameObject g) { objects.Add(g); }
 		static bool Live(GameObject g) { return !g.asset && g.activeInHierarchy; }

@@ -94,7 +94,12 @@ public class GameTests
 		New();
 		PlayerPrefs.SetInt(GameEnums.Coins, 12000);
 		Play("wait 3", "tap playbtn", "tap level1", "tap GUNSELECTION_STORE");
-		Assert.Equal("StorePage", Scene);
+		// What show lists is what the first frame draws: the store's scripts have started.
+		string shown = Player.Do("show");
+		Assert.Contains("scene StorePage", shown);
+		Assert.Contains("text    Coins \"12000\"", shown);
+		Assert.Contains("texture gun0 ", shown);
+		Assert.DoesNotContain("texture gun1 ", shown);
 		Play("tap STORE_HOME", "wait 3", "tap playbtn", "tap level1", "tap GUNSELECTION_HOME");
 		Assert.Equal("MenuPage", Scene);
 		Play("wait 3", "tap playbtn", "tap level1");
@@ -535,7 +540,7 @@ public class GameTests
 		Assert.Equal("true", PlayerPrefs.GetString("NoAds"));
 	}
 
-	// Rule: every third gun-selection visit asks to unlock all guns.
+	// Rule: every third gun-selection visit asks to unlock all guns; the player's answer reaches the page once.
 	[Fact]
 	public void R13_UnlockAllDialog()
 	{
@@ -546,7 +551,12 @@ public class GameTests
 			Host.Load("GunSelection");
 			Play("wait 0.1");
 			Assert.Equal(visit / 3, Count("[dialog] Unlock All Guns: Do you want to Unlock All Guns?"));
+			if (visit % 3 == 0) Play(visit == 3 ? "answer YES" : "answer NO");
+			Assert.Equal("no dialog open\n", Player.Do("answer NO"));
 		}
+		Assert.Equal(1, Count("inapps purchase....."));
+		Assert.Equal(1, Count("Yes button pressed"));
+		Assert.Equal(1, Count("No button pressed"));
 	}
 
 	// Rule: on level 10 the lorry drives from the start and takes the driver; elsewhere it waits for him.
