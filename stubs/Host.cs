@@ -1,7 +1,7 @@
 // Stand-in for the Unity 4 engine (not rebuilt): the host's side. Unity loads scenes, creates the
 // objects, calls each script's callbacks by name and feeds input; here a program does that through
 // these few members, which Unity itself lacks: register a scene builder or a resource, build and load
-// a scene, step frames, feed touches and keys, read the log, reset between tests.
+// a scene, step frames (or begin one to draw), feed touches and keys, read the log, reset between tests.
 using System;
 using System.Collections;
 using System.Collections.Generic;
