@@ -119,8 +119,8 @@ public class CameraRotationController : MonoBehaviour
 			{
 				float x = transform.localEulerAngles.y + Input.GetAxis("Mouse X") * sensitivityX ;
 				// Vertical mouse input is summed separately so the clamp does not fight with euler
-				// wrap-around.
-				tempRotationY  += Input.GetAxis("Mouse Y") * sensitivityY ;
+				// wrap-around; the sum is kept within the limits so reversing acts at once.
+				tempRotationY  = Mathf.Clamp(tempRotationY + Input.GetAxis("Mouse Y") * sensitivityY, _minYAngle, _maxYAngle);
 				
 					rotationX =  Mathf.Clamp (x, _minXAngle,  _maxXAngle);
 					rotationY =  Mathf.Clamp (tempRotationY, _minYAngle, _maxYAngle);
@@ -134,9 +134,10 @@ public class CameraRotationController : MonoBehaviour
 			{
 				sensitivityX = 5 * _targetFieldOfView/400;
   				sensitivityY = 5 * _targetFieldOfView/300;
-				rotationX = transform.localEulerAngles.y + Input.acceleration.x * sensitivityX ;
+				// The yaw is read as -180..180 so a view turned left does not wrap to 300-odd degrees.
+				rotationX = Mathf.Clamp(Mathf.DeltaAngle(0, transform.localEulerAngles.y) + Input.acceleration.x * sensitivityX, _minXAngle, _maxXAngle);
 				// The 0.35 offset treats a device tilted back by that amount as level.
-				rotationY += (Input.acceleration.y + 0.35f) * sensitivityY ;
+				rotationY = Mathf.Clamp(rotationY + (Input.acceleration.y + 0.35f) * sensitivityY, _minYAngle, _maxYAngle);
 			}
 			else if(!GameManager._manager.slideBarTouch  &&  Input.touchCount != 0)
 			{
@@ -238,7 +239,7 @@ public class CameraRotationController : MonoBehaviour
 		else
 		{	_gunAnim.SetTrigger("LookAtScopeBack");
 			lookinginSecondCam = false;
-			_targetFieldOfView = 60;
+			_targetFieldOfView = fieldOfViews[themeNo-1];
 			
 		}
 		// After runs one second later, matching the fade length, so the view switch happens while

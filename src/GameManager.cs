@@ -92,7 +92,7 @@ public class GameManager : MonoBehaviour
 	#region EnableDisable Block
 
 	/// <summary>
-	/// Only the first enabled instance becomes _manager; OnDisable clears it, so any access after
+	/// Only the first enabled instance becomes _manager; its OnDisable clears it, so any access after
 	/// the scene unloads gets null.
 	/// </summary>
 	private void OnEnable(){
@@ -104,7 +104,7 @@ public class GameManager : MonoBehaviour
 		StaticVariables.forMobile = forMobile;
 	}
 	private void OnDisable(){
-		if(_manager != null)
+		if(_manager == this)
 			_manager = null;
 	}
 	
@@ -314,12 +314,12 @@ public class GameManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Fires a raycast from the scope camera. Only active when zoomed in and the gun is not already
-	/// shooting. Help steps 0 to 2 block firing.
+	/// Fires a raycast from the scope camera. Only active when zoomed in and the gun is neither
+	/// shooting nor reloading. Help steps 0 to 2 block firing.
 	/// </summary>
 	public  void BulletShoot()
 	{
-		if(_state != GunStateProp.shooting)
+		if(_state != GunStateProp.shooting && _state != GunStateProp.reloading)
 		{
 		if(zoomMode == true){
 			if(indexForHelp ==0||indexForHelp ==1 || indexForHelp==2)
@@ -662,7 +662,7 @@ public class GameManager : MonoBehaviour
 			}
 		//score will be updated in Playerprefs
         	StaticVariables._scoreVal += ((int)(5000+5000*headShotCount));
-        	PlayerPrefs.SetInt(GameEnums.Coins,PlayerPrefs.GetInt(GameEnums.Coins)+int.Parse(StaticVariables._scoreVal.ToString()) );
+        	PlayerPrefs.SetInt(GameEnums.Coins,PlayerPrefs.GetInt(GameEnums.Coins)+(int)(5000+5000*headShotCount) );
 
 		// The small delay lets the win UI activate before the ad is requested.
 		Invoke("AdLevelWin",.01f);

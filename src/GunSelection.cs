@@ -29,7 +29,7 @@ using UnityEngine;
      int coins; 
   
       void Start() { 
-      StaticVariables._unlockedGuns = PlayerPrefs.GetString("UnlockedGuns");
+      StaticVariables._unlockedGuns = PlayerPrefs.GetString("UnlockedGuns", "1_0_0_0_0_");
          _gunNames[0].color = Color.green; 
          _defaultColor = _gunNames[4].guiTexture.color; 
          StaticVariables._selectedGunNumber = 0; 
@@ -110,8 +110,8 @@ using UnityEngine;
      } 
   
      /// <summary>
-     /// An empty saved string still passes the null check, and Split then gives one element, so the
-     /// fifth index throws; the string needs at least five numeric entries.
+     /// Start reads the saved string with the first-run default (gun 0 unlocked), since Split needs
+     /// at least five numeric entries.
      /// </summary>
      void CheckGunsStatus() { 
           if(StaticVariables._unlockedGuns!=null) {

@@ -44,8 +44,8 @@ public class LevelManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Only hits named Target count down. Once the count reaches zero, every later call schedules
-	/// another win three seconds later.
+	/// Only hits named Target count down. The Target that brings the count to zero schedules the
+	/// win three seconds later, once.
 	/// </summary>
 	public void CheckWin(string name)
 	{
@@ -54,7 +54,7 @@ public class LevelManager : MonoBehaviour
 			targetedCount --;
 		}
 		
-		if(targetedCount <=0)
+		if(name =="Target" && targetedCount ==0)
 		{
 		  Invoke("LevelWinCall",3);
 		}

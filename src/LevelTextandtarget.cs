@@ -20,9 +20,8 @@ public class LevelTextandtarget : MonoBehaviour {
 		if(_fontSize != 0)
 			GameManager._manager._description.fontSize = _fontSize;
 		
-		// Without a '-' the five empty slots are joined instead, so the description becomes blank
-		// lines.
-		string [] _splittedText = new string[5];
+		// Without a '-' the whole text is one line.
+		string [] _splittedText = new string[]{_levelDescriptionText};
 		
 		if(_levelDescriptionText.Contains("-"))
 			_splittedText = _levelDescriptionText.Split('-');// if text have '-' then the string will be spltted

@@ -64,7 +64,7 @@ public class NewInGameHelp : MonoBehaviour {
         {
             float x = 0;
             Rect rect = animationGameObj[index].guiTexture.GetScreenRect();
-            if ( rect.Contains ( Input.GetTouch ( 0 ).position ) )
+            if ( Input.touchCount > 0 && rect.Contains ( Input.GetTouch ( 0 ).position ) )
             {
                if ( Input.GetTouch ( 0 ).phase == TouchPhase.Began )
                {
@@ -116,6 +116,8 @@ public class NewInGameHelp : MonoBehaviour {
     
     void SetNextHelp()
     {
+        // While the help is off, Update holds index at -1, so no step is shown or scheduled.
+        if (GameEnums.CanShowGameHelp == "false") return;
         index++;
         // GameManager's counter is kept in step with index.
         GameManager._manager.indexForHelp++;

@@ -22,10 +22,6 @@ using UnityEngine;
      void Start() { 
          _mat.material.mainTexture = _textures[Random.Range(0, _textures.Length)]; 
          if (!dontRandomize) { 
-             if (coat) { 
-                 // Only the first two coat textures can be chosen.
-                 _coat.material.mainTexture = _coatTextures[Random.Range(0,2)]; 
-             } 
              // Gives a value from 1 to 9: 5 to 9 adds the cap, a chance of 5 in 9, and 7 to 9 adds
              // the coat, a chance of 3 in 9.
              int randNum = Random.Range(1, 10); 
@@ -34,6 +30,10 @@ using UnityEngine;
              } 
              if (randNum > 6) { 
                  coat = true; 
+             } 
+             if (coat) { 
+                 // Only the first two coat textures can be chosen.
+                 _coat.material.mainTexture = _coatTextures[Random.Range(0,2)]; 
              } 
          } 
          // Only cap1Obj is checked, yet cap2Obj and coatObj are also used, so all three must be

@@ -18,7 +18,7 @@ using UnityEngine;
              _soundManager = this; 
      } 
      void OnDisable() { 
-         if (_soundManager != null) 
+         if (_soundManager == this) 
              _soundManager = null; 
      }  
      void Start() { 

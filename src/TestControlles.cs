@@ -55,14 +55,14 @@ using UnityEngine;
              // Ignores a first touch that belongs to another finger than the one that began the
              // drag.
              if (fingerId == Input.GetTouch(0).fingerId) { 
-                 Debug.Log("VAL" + ((secondPoint.x - firstPoint.x)*180/Screen.width*(_targetFieldOfView/60))); 
                  secondPoint = Input.GetTouch(0).position; 
+                 Debug.Log("VAL" + ((secondPoint.x - firstPoint.x)*180/Screen.width*(_targetFieldOfView/60))); 
                  // A full screen-width drag turns 180 degrees and a full screen-height drag 90,
                  // scaled by FOV/60; at FOV 30, half the width gives 45 degrees.
                  float tempXAng = xTemp + (secondPoint.x - firstPoint.x)*180/Screen.width*(_targetFieldOfView/60); 
                  float tempYAng = yTemp + (secondPoint.y - firstPoint.y)*90/Screen.height*(_targetFieldOfView/60); 
-                 // Both axes use the Y limits, each shifted by FOV/30.
-                 rotationX = Mathf.Clamp(tempXAng, _minYAngle + _targetFieldOfView/30, _maxYAngle + _targetFieldOfView / 30); 
+                 // Each axis uses its own limits, shifted by FOV/30.
+                 rotationX = Mathf.Clamp(tempXAng, _minXAngle + _targetFieldOfView/30, _maxXAngle + _targetFieldOfView / 30); 
                  rotationY = Mathf.Clamp(tempYAng, _minYAngle + _targetFieldOfView/30, _maxYAngle + _targetFieldOfView / 30); 
              } 
          } 

@@ -157,6 +157,12 @@ public class GameTests
 		Assert.False(On("LevelDetails"));
 		Assert.Equal("1", Text("TargetCount"));
 		Assert.NotEqual(patrol, GameObject.Find("Patrol").transform.position);
+		// A description without '-' is shown as one line.
+		New();
+		Host.Load("Theme_1");
+		GameObject.Find("GameManager").GetComponent<LevelManager>()._levels[0].GetComponent<LevelTextandtarget>()._levelDescriptionText = "Mission 1";
+		Play("wait 0.1");
+		Assert.Equal("Mission 1\n", Text("Description"));
 	}
 
 	// Job 7: drag aims, ACCEL tilt aims, the slider zooms the scope.
@@ -172,6 +178,10 @@ public class GameTests
 		Play("tap ACCEL", "tilt 0.5 -0.35", "wait 1");
 		Assert.True(G.acclometer);
 		Assert.True(cam.localEulerAngles.y > yaw + 0.3f);
+		// Tilted left from near the left limit, and up: the view stops at the limits, -60 and 30 degrees.
+		Play("tap ACCEL", "drag 1270 400 10 400", "wait 3", "tap ACCEL", "tilt -1 0.65", "wait 4");
+		Assert.InRange(Mathf.DeltaAngle(0, cam.localEulerAngles.y), -60.5f, -59.5f);
+		Assert.InRange(Mathf.DeltaAngle(0, cam.localEulerAngles.x), -30.5f, -29.5f);
 		Play("tap ACCEL", "tilt 0 0", Zoom, "wait 2");
 		Assert.True(G.zoomMode);
 		Assert.Equal("2.67 X", Text("ScopeValue"));
@@ -243,6 +253,10 @@ public class GameTests
 		Play("tap NEXT MISSION");
 		Assert.Equal("GunSelection", Scene);
 		Assert.Equal(2, StaticVariables._levelNumber);
+		// A second win credits its own reward only.
+		Play("wait 0.5", "tap GUNSELECTION_PLAY", "wait 4", "tap PLAYMISSION", Zoom, "wait 2", "key F", "wait 4");
+		Assert.True(G.levelWin);
+		Assert.Equal(10000, Coins);
 	}
 
 	// Job 11: fail panel with its reason, frozen; RETRY, RETRY MISSION, HOME.
@@ -299,6 +313,8 @@ public class GameTests
 		Assert.Equal(1, G.indexForHelp);
 		Assert.False(On("HelpTarget"));
 		Assert.True(On("HelpSlider"));
+		Assert.Equal(GameObject.Find("SliderBar").guiTexture.pixelInset.y - 30, GameObject.Find("HelpSlider").guiTexture.pixelInset.y);
+		Assert.DoesNotContain(Host.log, l => l.Contains("Exception"));
 		Play(Zoom, "wait 0.1");
 		Assert.Equal(3, G.indexForHelp);
 		Assert.True(On("HelpShoot"));
