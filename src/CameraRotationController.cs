@@ -119,11 +119,11 @@ public class CameraRotationController : MonoBehaviour
 			{
 				float x = transform.localEulerAngles.y + Input.GetAxis("Mouse X") * sensitivityX ;
 				// Vertical mouse input is summed separately so the clamp does not fight with euler
-				// wrap-around; the sum is kept within the limits so reversing acts at once.
-				tempRotationY  = Mathf.Clamp(tempRotationY + Input.GetAxis("Mouse Y") * sensitivityY, _minYAngle, _maxYAngle);
+				// wrap-around; the sum keeps the clamped value so reversing acts at once.
+				tempRotationY  += Input.GetAxis("Mouse Y") * sensitivityY ;
 				
 					rotationX =  Mathf.Clamp (x, _minXAngle,  _maxXAngle);
-					rotationY =  Mathf.Clamp (tempRotationY, _minYAngle, _maxYAngle);
+					rotationY = tempRotationY =  Mathf.Clamp (tempRotationY, _minYAngle, _maxYAngle);
 				
 				// Sensitivity scales with field of view, so zoomed in the aim moves slower: 5 at
 				// 60 degrees, 2.5 at 30.
