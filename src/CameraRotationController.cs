@@ -53,7 +53,7 @@ public class CameraRotationController : MonoBehaviour
 		GameManager._manager._gunEndPos = _gunEndPos.gameObject;
 		GameManager._manager._gunEndPos2 = _gunEndPos2.gameObject;
 		GameManager._manager._gun = _gun;
-		_pointerTexture.pixelInset = new Rect(0,0, Screen.width * 1, Screen.height * 1);
+		_pointerTexture.pixelInset = new Rect(0,0, Screen.width, Screen.height);
 		scopeVal = GameManager._manager._GunsPropertie[StaticVariables._selectedGunNumber]._maxScopeVal;
 		_currentGun = GameManager._manager._GunsPropertie[StaticVariables._selectedGunNumber];
 		GameManager._manager.sliderMaxValue = _currentGun._range;
@@ -76,9 +76,8 @@ public class CameraRotationController : MonoBehaviour
 			if(i == StaticVariables._selectedGunNumber)
 			{
 				_guns[i].SetActive(true);
-				// The selected gun's first child becomes the muzzle point, replacing the
-				// _gunEndPos2-independent value set in Start, so the muzzle flash follows the
-				// active gun.
+				// The selected gun's first child becomes the muzzle point, replacing the value
+				// set in Start, so the muzzle flash follows the active gun.
 				GameManager._manager._gunEndPos = _guns[i].transform.GetChild(0).gameObject;
 				fireEffect.transform.position = GameManager._manager._gunEndPos.transform.position;
 			}
@@ -145,7 +144,7 @@ public class CameraRotationController : MonoBehaviour
 					{
 						
 						fingerId = Input.GetTouch(0).fingerId;
-						firstPoint = (Vector3)Input.GetTouch(0).position;
+						firstPoint = Input.GetTouch(0).position;
 						xTemp = rotationX;
 						yTemp = rotationY;
 					}
@@ -153,14 +152,14 @@ public class CameraRotationController : MonoBehaviour
 					{
 						if(fingerId == Input.GetTouch(0).fingerId )
 						{
-						secondPoint = (Vector3)Input.GetTouch(0).position;
+						secondPoint = Input.GetTouch(0).position;
 							// A full screen-width swipe turns 180 degrees and a full screen height
 							// 90 degrees, both scaled down when zoomed.
 							float x = xTemp +  ((secondPoint.x - firstPoint.x) * 180/Screen.width) * (_targetFieldOfView/60);
 							float y = yTemp +  ((secondPoint.y - firstPoint.y) * 90/Screen.height) *  (_targetFieldOfView/60);
 							
-								// Swipe limits are shifted by a fiftieth of... a thirtieth of the
-								// field of view, e.g. 2 degrees at 60.
+								// Swipe limits are shifted by a thirtieth of the field of view,
+								// e.g. 2 degrees at 60.
 								rotationX =  Mathf.Clamp (x, _minXAngle + _targetFieldOfView/30f,  _maxXAngle + _targetFieldOfView/30f);
 								rotationY =  Mathf.Clamp (y, _minYAngle + _targetFieldOfView/30f, _maxYAngle + _targetFieldOfView/30f);
 						}
@@ -191,7 +190,7 @@ public class CameraRotationController : MonoBehaviour
 	{
 		if(Input.touchCount == 1)
 		{
-			firstPoint = (Vector3)Input.GetTouch(0).position;
+			firstPoint = Input.GetTouch(0).position;
 			xTemp = rotationX;
 			yTemp = rotationY;
 			downTime = Time.time;

@@ -44,7 +44,7 @@ public class EnemyScript : MonoBehaviour {
 		}
 		else
 		{
-			_characterPrefab = Resources.Load("Theme2Character") as GameObject;;
+			_characterPrefab = Resources.Load("Theme2Character") as GameObject;
 		}
 		if(GameManager._manager != null)
 		{

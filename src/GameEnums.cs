@@ -7,7 +7,6 @@ public class GameEnums
 	public const string Coins = "Coins";
 	public const string Distance = "Distance";
 	public const string Keys = "Keys";
-	// GameManager.LevelWin saves the unlocked level count under this same key.
 	public const string missionsUnlocked = "UnlockedLevels";
 	// Kept as the string "true" or "false", not a bool.
 	public static string CanShowGameHelp = "false";

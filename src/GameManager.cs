@@ -247,7 +247,6 @@ public class GameManager : MonoBehaviour
 			if (Input.GetMouseButton(0) && slideBarTouch == true && _state != GunStateProp.reloading )
 			{
 				_scopeValText.text = _scopeText;
-				Vector2 _position = Camera.main.ScreenToViewportPoint(Input.mousePosition);
 				
 				Rect _temp = _sliderBar.pixelInset;
 				StaticVariables._sliderValue = Mathf.Clamp(Input.mousePosition.y,sliderMinHeight,sliderMaxHeight);
@@ -287,7 +286,6 @@ public class GameManager : MonoBehaviour
 				{
 					_scopeValText.text = _scopeText;
 				
-					Vector2 _position = Camera.main.ScreenToViewportPoint(_touch.position);
 					Rect _temp = _sliderBar.pixelInset;
 					StaticVariables._sliderValue = Mathf.Clamp(_touch.position.y,sliderMinHeight,sliderMaxHeight);
 
@@ -328,7 +326,7 @@ public class GameManager : MonoBehaviour
 			RaycastHit hit;
 			// Nothing happens on a miss beyond 10000 units. No bullet is used and the state does
 			// not change.
-			if(Physics.Raycast(_cameraController._targetCamera.transform.position,_cameraController._targetCamera.transform.transform.forward,out hit,10000))
+			if(Physics.Raycast(_cameraController._targetCamera.transform.position,_cameraController._targetCamera.transform.forward,out hit,10000))
 			{
 				
 				bool headShots = false;
@@ -480,7 +478,7 @@ public class GameManager : MonoBehaviour
 	
 	/// <summary>
 	/// After Reload Function finished Reloading This function Will be called for the stat Changes 
-	//// </summary>
+	/// </summary>
 	private void AfterReload()
 	{
 		_reload.text = string.Empty;
@@ -651,7 +649,7 @@ public class GameManager : MonoBehaviour
 			if(StaticVariables._levelNumber == StaticVariables._unlockedLevels)
 			{
 				StaticVariables._unlockedLevels +=1;
-				PlayerPrefs.SetInt("UnlockedLevels",StaticVariables._unlockedLevels);
+				PlayerPrefs.SetInt(GameEnums.missionsUnlocked,StaticVariables._unlockedLevels);
 				PlayerPrefs.SetInt("unLockedLevelsCount",StaticVariables._unlockedLevels);
 			}
 			

@@ -16,8 +16,6 @@ public class LoadingHandler : MonoBehaviour {
 	public static int levelnumber;
 	int proStatus ; // % 
 	
-    private static Vector3 Vec3;
-
 	void Start()
 	{
 		proStatus = 0;
@@ -69,7 +67,6 @@ public class LoadingHandler : MonoBehaviour {
     }
     public static void setGUIScale ( )
     {
-        Vec3 = new Vector3(Screen.width / 1280f, Screen.height / 800f, 1f);
-        GUI.matrix = Matrix4x4.Scale(Vec3);
+        GUI.matrix = Matrix4x4.Scale(new Vector3(Screen.width / 1280f, Screen.height / 800f, 1f));
     }
 }
