@@ -22,7 +22,7 @@ public class GameTests
 		Play("wait 3", "tap playbtn", "tap level" + n, "tap GUNSELECTION_PLAY", "wait 4");
 		if (start) Play("tap PLAYMISSION");
 	}
-	// Rule tests: the level loaded as the loading scene would, mission started.
+	// Straight into level n, loaded as the loading scene would, mission started.
 	static void Level(int n, int gun = 0)
 	{
 		StaticVariables._levelNumber = n;
@@ -31,9 +31,9 @@ public class GameTests
 		Play("tap PLAYMISSION");
 	}
 
-	// Job 1: first-run defaults, intro tweens, menu buttons.
+	// First-run defaults, intro tweens, menu buttons.
 	[Fact]
-	public void J01_MenuStart()
+	public void MenuStart()
 	{
 		Scenes.Start();
 		Play("wait 0.5");
@@ -53,9 +53,9 @@ public class GameTests
 		Assert.Equal("SelectLevelPage", Scene);
 	}
 
-	// Job 2: SOUND mutes and is kept in later scenes; HOME.
+	// SOUND mutes and is kept in later scenes; HOME.
 	[Fact]
-	public void J02_SoundSetting()
+	public void SoundSetting()
 	{
 		New();
 		Play("wait 3", "tap settingbtn", "tap SOUND");
@@ -75,9 +75,9 @@ public class GameTests
 		Assert.Equal("soundOffIcon", GameObject.Find("SOUND").guiTexture.texture.name);
 	}
 
-	// Job 3: a locked level is refused, an unlocked one leads to gun selection.
+	// A locked level is refused, an unlocked one leads to gun selection.
 	[Fact]
-	public void J03_LevelSelect()
+	public void LevelSelect()
 	{
 		New();
 		Play("wait 3", "tap playbtn", "tap level2");
@@ -87,9 +87,9 @@ public class GameTests
 		Assert.Equal(1, StaticVariables._levelNumber);
 	}
 
-	// Job 4: STORE, HOME; guns and coins shown, select, buy, PLAY into the theme.
+	// STORE, HOME; guns and coins shown, select, buy, PLAY into the theme.
 	[Fact]
-	public void J04_GunSelection()
+	public void GunSelectionPage()
 	{
 		New();
 		PlayerPrefs.SetInt(GameEnums.Coins, 12000);
@@ -120,9 +120,9 @@ public class GameTests
 		Assert.False(On("Gun0"));
 	}
 
-	// Job 5: loading dots, bar and percentage, then the scene asked for.
+	// Loading dots, bar and percentage, then the scene asked for.
 	[Fact]
-	public void J05_Loading()
+	public void Loading()
 	{
 		New();
 		Play("wait 3", "tap playbtn", "tap level1", "tap GUNSELECTION_PLAY", "wait 0.5");
@@ -136,9 +136,9 @@ public class GameTests
 		Assert.Equal("Theme_1", Scene);
 	}
 
-	// Job 6: level N's objects and position, texts, frozen until PLAYMISSION.
+	// Level N's objects and position, texts, frozen until PLAYMISSION.
 	[Fact]
-	public void J06_LevelStart()
+	public void LevelStart()
 	{
 		New();
 		PlayerPrefs.SetInt(GameEnums.missionsUnlocked, 7);
@@ -165,9 +165,9 @@ public class GameTests
 		Assert.Equal("Mission 1\n", Text("Description"));
 	}
 
-	// Job 7: drag aims, ACCEL tilt aims, the slider zooms the scope.
+	// Drag aims, ACCEL tilt aims, the slider zooms the scope.
 	[Fact]
-	public void J07_AimAndZoom()
+	public void AimAndZoom()
 	{
 		New();
 		Enter();
@@ -189,9 +189,9 @@ public class GameTests
 		Assert.InRange(G._cameraController._targetCamera.fieldOfView, 8, 10);
 	}
 
-	// Job 8: misses, the magazine empties and refills, a headshot, nearby enemies alerted.
+	// Misses, the magazine empties and refills, a headshot, nearby enemies alerted.
 	[Fact]
-	public void J08_Shooting()
+	public void Shooting()
 	{
 		New();
 		Enter();
@@ -217,9 +217,9 @@ public class GameTests
 		Assert.True(Vector3.Distance(at, patrol.position) > 3);
 	}
 
-	// Job 9: the patrol walks; an alerted enemy shoots the player.
+	// The patrol walks; an alerted enemy shoots the player.
 	[Fact]
-	public void J09_Enemies()
+	public void Enemies()
 	{
 		New();
 		Enter();
@@ -232,9 +232,9 @@ public class GameTests
 		Assert.Equal("You have been spoted", Text("FailReason"));
 	}
 
-	// Job 10: all targets down: win panel, sound, scores, coins, next level, NEXT MISSION.
+	// All targets down: win panel, sound, scores, coins, next level, NEXT MISSION.
 	[Fact]
-	public void J10_LevelWon()
+	public void LevelWon()
 	{
 		New();
 		Enter();
@@ -259,9 +259,9 @@ public class GameTests
 		Assert.Equal(10000, Coins);
 	}
 
-	// Job 11: fail panel with its reason, frozen; RETRY, RETRY MISSION, HOME.
+	// Fail panel with its reason, frozen; RETRY, RETRY MISSION, HOME.
 	[Fact]
-	public void J11_LevelFailed()
+	public void LevelFailed()
 	{
 		New();
 		Enter(1, false);
@@ -280,9 +280,9 @@ public class GameTests
 		}
 	}
 
-	// Job 12: pause freezes the game, resume restores it.
+	// Pause freezes the game, resume restores it.
 	[Fact]
-	public void J12_PauseResume()
+	public void PauseResume()
 	{
 		New();
 		Enter();
@@ -300,9 +300,9 @@ public class GameTests
 		Assert.NotEqual(patrol, GameObject.Find("Patrol").transform.position);
 	}
 
-	// Job 13: the four help steps, saved as shown; the hint fades.
+	// The four help steps, saved as shown; the hint fades.
 	[Fact]
-	public void J13_FirstPlayHelp()
+	public void FirstPlayHelp()
 	{
 		New(true);
 		Enter();
@@ -325,9 +325,9 @@ public class GameTests
 		Assert.True(GameObject.Find("SwipeHint").guiTexture.color.a < 0.2f);
 	}
 
-	// Job 14: store pages, a gun bought with coins, HOME.
+	// Store pages, a gun bought with coins, HOME.
 	[Fact]
-	public void J14_Store()
+	public void Store()
 	{
 		New();
 		PlayerPrefs.SetInt(GameEnums.Coins, 10000);
@@ -346,9 +346,9 @@ public class GameTests
 		Assert.Equal("MenuPage", Scene);
 	}
 
-	// Job 15: share, more games and the other setting buttons reach their plug-ins.
+	// Share, more games and the other setting buttons reach their plug-ins.
 	[Fact]
-	public void J15_ShareMoreGames()
+	public void ShareMoreGames()
 	{
 		New();
 		Play("wait 3", "tap settingbtn", "tap SHARE", "tap MG", "tap Rateus", "tap RemoveAds");
@@ -358,9 +358,9 @@ public class GameTests
 		Assert.Contains("RemoveAds", Host.log);
 	}
 
-	// Rule: the slider clamps to 150..600 px; "n X" scales to the selected gun's range; the view narrows.
+	// The slider clamps to 150..600 px; "n X" scales to the selected gun's range; the view narrows.
 	[Fact]
-	public void R01_SliderClampAndMagnification()
+	public void SliderClampAndMagnification()
 	{
 		New();
 		Level(1);
@@ -378,9 +378,9 @@ public class GameTests
 		Assert.Equal("5 X", Text("ScopeValue"));
 	}
 
-	// Rule: magazine size and reload time come from the selected gun (gun 2: 5 bullets, 2.2 s).
+	// Magazine size and reload time come from the selected gun (gun 2: 5 bullets, 2.2 s).
 	[Fact]
-	public void R02_ReloadTimingFromGun()
+	public void ReloadTimingFromGun()
 	{
 		New();
 		Level(1, 2);
@@ -400,9 +400,9 @@ public class GameTests
 		Assert.Equal("", Text("Reload"));
 	}
 
-	// Rule: a headshot adds 5000 to the 5000 mission reward.
+	// A headshot adds 5000 to the 5000 mission reward.
 	[Fact]
-	public void R03_HeadshotScoring()
+	public void HeadshotScoring()
 	{
 		New();
 		Level(1);
@@ -413,9 +413,9 @@ public class GameTests
 		Assert.Equal(10000, Coins);
 	}
 
-	// Rule: CheckWin counts only Targets: the guard down leaves the count, the target down wins once.
+	// CheckWin counts only Targets: the guard down leaves the count, the target down wins once.
 	[Fact]
-	public void R04_CheckWinCountsOnlyTargets()
+	public void CheckWinCountsOnlyTargets()
 	{
 		New();
 		Level(1);
@@ -429,9 +429,9 @@ public class GameTests
 		Assert.Equal(5000, Coins);
 	}
 
-	// Rule: a fail trigger after a win, or a due win after a fail, changes nothing.
+	// A fail trigger after a win, or a due win after a fail, changes nothing.
 	[Fact]
-	public void R05_WinAndFailExclude()
+	public void WinAndFailExclude()
 	{
 		New();
 		Level(1);
@@ -451,9 +451,9 @@ public class GameTests
 		Assert.False(On("NEXT MISSION"));
 	}
 
-	// Rule: leaving a paused level through HOME brings time back for the menu.
+	// Leaving a paused level through HOME brings time back for the menu.
 	[Fact]
-	public void R06_PauseThenHome()
+	public void PauseThenHome()
 	{
 		New();
 		Level(1);
@@ -464,9 +464,9 @@ public class GameTests
 		Assert.Equal("SelectLevelPage", Scene);
 	}
 
-	// Rule: winning level 30 hides NEXT MISSION.
+	// Winning level 30 hides NEXT MISSION.
 	[Fact]
-	public void R07_Level30HidesNextMission()
+	public void Level30HidesNextMission()
 	{
 		New();
 		Level(30);
@@ -477,9 +477,9 @@ public class GameTests
 		Assert.True(On("HOME"));
 	}
 
-	// Rule: a gun bought in the store is read back by gun selection, and is not charged twice.
+	// A gun bought in the store is read back by gun selection, and is not charged twice.
 	[Fact]
-	public void R08_SavedGunsReadBack()
+	public void SavedGunsReadBack()
 	{
 		New();
 		PlayerPrefs.SetInt(GameEnums.Coins, 50000);
@@ -494,9 +494,9 @@ public class GameTests
 		Assert.True(On("GUNSELECTION_BUY"));
 	}
 
-	// Rule: too few coins buy nothing, in gun selection and in the store.
+	// Too few coins buy nothing, in gun selection and in the store.
 	[Fact]
-	public void R09_TooFewCoins()
+	public void TooFewCoins()
 	{
 		New();
 		PlayerPrefs.SetInt(GameEnums.Coins, 9999);
@@ -508,9 +508,9 @@ public class GameTests
 		Assert.Equal("1_0_0_0_0_", PlayerPrefs.GetString("UnlockedGuns"));
 	}
 
-	// Rule: only a win on the last unlocked level unlocks the next; select reads the saved count.
+	// Only a win on the last unlocked level unlocks the next; select reads the saved count.
 	[Fact]
-	public void R10_LevelUnlocking()
+	public void LevelUnlocking()
 	{
 		New();
 		PlayerPrefs.SetInt(GameEnums.missionsUnlocked, 3);
@@ -523,9 +523,9 @@ public class GameTests
 		Assert.Equal(4, PlayerPrefs.GetInt(GameEnums.missionsUnlocked));
 	}
 
-	// Rule: help steps 0 to 2 block firing; step 1 ends on touching the slider, step 2 on aiming at an enemy.
+	// Help steps 0 to 2 block firing; step 1 ends on touching the slider, step 2 on aiming at an enemy.
 	[Fact]
-	public void R11_HelpBlocksFire()
+	public void HelpBlocksFire()
 	{
 		New(true);
 		Level(1);
@@ -542,9 +542,9 @@ public class GameTests
 		Assert.Equal(1, Count("[sound] shoot"));
 	}
 
-	// Rule: billing refuses a coin pack; a test's own paid purchase credits 10000 coins and no-ads.
+	// Billing refuses a coin pack; a test's own paid purchase credits 10000 coins and no-ads.
 	[Fact]
-	public void R12_Billing()
+	public void Billing()
 	{
 		New();
 		Play("wait 3", "tap storebtn", "tap buybtn2");
@@ -556,9 +556,9 @@ public class GameTests
 		Assert.Equal("true", PlayerPrefs.GetString("NoAds"));
 	}
 
-	// Rule: every third gun-selection visit asks to unlock all guns; the player's answer reaches the page once.
+	// Every third gun-selection visit asks to unlock all guns; the player's answer reaches the page once.
 	[Fact]
-	public void R13_UnlockAllDialog()
+	public void UnlockAllDialog()
 	{
 		New();
 		Play("wait 0.1");
@@ -575,9 +575,9 @@ public class GameTests
 		Assert.Equal(1, Count("No button pressed"));
 	}
 
-	// Rule: on level 10 the lorry drives from the start and takes the driver; elsewhere it waits for him.
+	// On level 10 the lorry drives from the start and takes the driver; elsewhere it waits for him.
 	[Fact]
-	public void R14_Lorry()
+	public void Lorry()
 	{
 		New();
 		Level(10);
